@@ -36,20 +36,20 @@ public class FollowPlayer : MonoBehaviour
         if(Input.GetKey("a") == false && Input.GetKey("d") == false)
         {
             speedChange = 0;
-            changeCooldown = 0f + 0.25f;
+            changeCooldown = 0.25f;
         }
 
         if(speedChange > 99f)
         {
             speedChange = 100;
             changeDirection = true;
-            changeCooldown = 0f + 0.25f;
+            changeCooldown = 0.25f;
         }
         else if(speedChange < -99f)
         {
             speedChange = -100;
             changeDirection = false;
-            changeCooldown = 0f + 1f;
+            changeCooldown = 1f;
         }
 
         if(Input.GetKey("a") == true && changeCooldown == 0)
@@ -64,7 +64,7 @@ public class FollowPlayer : MonoBehaviour
         if(changeCooldown > 0f)
         {
             changeCooldown = changeCooldown + 0.25f;
-            if(changeCooldown == 0f + 1.25f || changeCooldown == 0f + 0.25f)
+            if(changeCooldown == 1.25f || changeCooldown == 0.25f)
             {
                 changeCooldownCooldown = changeCooldownCooldown + 0.25f;
                 if(changeCooldownCooldown >= 9)
