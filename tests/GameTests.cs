@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 // One class: the stand-in keeps its scene in static state, so these must not run in parallel.
-public class JobTests
+public class GameTests
 {
     static void Run(int frames, string keys)
     {
